@@ -34,7 +34,7 @@ public class OnEnemyHit02 : MonoBehaviour {
 				// The object stays for 12 s after the kill. Hits in that time add nothing because
 				// counter is already 4 or more.
 				Invoke("destroyEnemy", 12);
-				animal.animation.Play("dive");
+				animal.animation.PlayQueued("dive");
 				SceneMenu.enemyChk = 1;
 				SceneMenu.deadEnemy+=1;
 				SceneMenu.score+=20;

@@ -153,6 +153,7 @@ public class GameTests {
 		Tally (10, 0);
 		Run ("hit Enemy02");
 		Tally (30, 1);
+		Assert.Equal ("death", Playing ("Enemy02"));
 		Run ("hit Enemy");
 		Run ("hit Enemy");
 		Tally (60, 2);

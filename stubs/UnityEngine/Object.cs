@@ -68,6 +68,11 @@ namespace UnityEngine {
 			playing = animation;
 		}
 
+		// Waits for the clip that plays to end; the stand-in's blank clips never end by themselves
+		public void PlayQueued (string animation) {
+			playing = playing ?? animation;
+		}
+
 		public void Stop () {
 			playing = null;
 		}
